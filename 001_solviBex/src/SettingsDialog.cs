@@ -37,7 +37,7 @@ namespace solviBex
 
         public dynamic printersArr;
         private dynamic printersArrBackup;
-        public object printersName;
+        public List<string> printersName;
         public static int deviceIDIndex = 0;
 
         private System.ComponentModel.IContainer components;

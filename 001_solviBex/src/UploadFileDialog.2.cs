@@ -8,7 +8,7 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using System.Net;
 using System.Net.Http;
-using dordaNo.clawPDF.Settings;
+using static solviBex.SettingsDialog;
 using System.Threading.Tasks;
 using NLog;
 
@@ -272,6 +272,7 @@ namespace solviBex
                             {
                                 driverNotes = "";
                             }
+                            lblDriverNotes.Text = driverNotes;
 
                             // siteName must be present even though only its string is taken here.
                             // A missing key throws like the other required keys.

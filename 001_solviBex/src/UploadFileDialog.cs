@@ -1,25 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.ServiceProcess;
 using System.Web.Script.Serialization;
 using System.Windows;
 using System.Windows.Forms;
-using CustomMessageBox;
-using solviBex.Properties;
-using static solviBex.Common.Logger;
-using static solviBex.Common.Constants;
-using static solviBex.Common.Applogic;
-using static solviBex.Common.Applogic.Common;
-using static solviBex.Common.Strings.Enum;
-using static solviBex.Dialogs.Alerts;
-using static solviBex.Modules.Api;
-using static solviBex.Common.Strings;
-using static solviBex.Common.Applogic.PrintingDevices.SYS003_GetDefaultPrinter;
-using static solviBex.Common.Applogic.ReadWriteLog;
+using static solviBex.SettingsDialog;
 using System.Device.Location;
-using static solviBex.Common.Applogic.RestClient;
 
 namespace solviBex
 {
@@ -131,6 +122,11 @@ namespace solviBex
         private string address = "";
         private string integration = "";
         private string defaultPrinter = "";
+        /// <summary>
+        /// Milliseconds without input before the dialog closes by itself; the printer record's
+        /// driverTimeout replaces it.
+        /// </summary>
+        private int driverTimeout = 60000;
         #endregion 
 
 
@@ -162,6 +158,120 @@ namespace solviBex
             // The inactivity timer is set up last, after the dialog has been filled in and laid
             // out.
             InitializeInactivityTimer();
+        }
+
+        /// <summary>
+        /// Centres the block of visible controls horizontally in the form. Controls report
+        /// Visible only once the form is on screen, so this is done when it is shown.
+        /// </summary>
+        private void CenterElements()
+        {
+            Shown += (sender, e) =>
+            {
+                List<Control> shown = Controls.Cast<Control>().Where(c => c.Visible && c.Dock == DockStyle.None).ToList();
+                if (shown.Count > 0)
+                {
+                    int offset = (ClientSize.Width - shown.Max(c => c.Right) - shown.Min(c => c.Left)) / 2;
+                    foreach (Control control in shown)
+                    {
+                        control.Left += offset;
+                    }
+                }
+            };
+        }
+
+        /// <summary>
+        /// Closes the dialog, handing nothing on, after driverTimeout milliseconds in which the
+        /// user neither typed nor clicked in it.
+        /// </summary>
+        private void InitializeInactivityTimer()
+        {
+            inactivityTimer = new Timer(components);
+            inactivityTimer.Interval = driverTimeout;
+            inactivityTimer.Tick += (sender, e) => Close();
+            KeyPreview = true;
+            KeyDown += RestartInactivityTimer;
+            MouseDown += RestartInactivityTimer;
+            foreach (Control control in Controls)
+            {
+                control.MouseDown += RestartInactivityTimer;
+            }
+            inactivityTimer.Start();
+        }
+
+        private void RestartInactivityTimer(object sender, EventArgs e)
+        {
+            inactivityTimer.Stop();
+            inactivityTimer.Start();
+        }
+
+        /// <summary>
+        /// Checks the passcode as the printer record says, then hands the user's choices on.
+        /// </summary>
+        private void BtUpload_Click(object sender, EventArgs e)
+        {
+            string passCode = txtPassword.Text;
+            if (txtPassword.Visible
+                && (passCode.Length < minPassCode || passCode.Length > maxPassCode || (!alphanumeric && !ContainsOnlyNumbers(passCode))))
+            {
+                dordaNo.clawPDF.Helper.AutoClosingMessageBox.Show(driverInstructions, "SolviBex Driver - Error");
+                return;
+            }
+
+            NumberCopiesValue = (int)txtCopies.Value;
+            FileNameValue = txtFileName.Text;
+            UsernameValue = (integration == "LIBDATA" || integration == "MYPC") ? keyValue : txtUsername.Text;
+            PasswordValue = passCode;
+            ColorValue = cbColor.Text;
+            // The grey text is the sample that setViews puts in the box, not a range.
+            PagesValue = txtPages.ForeColor == Color.Gray ? "" : txtPages.Text;
+            DuplexValue = cbxDuplex.Checked;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void TxtPages_Enter(object sender, EventArgs e)
+        {
+            if (txtPages.ForeColor == Color.Gray)
+            {
+                txtPages.Text = "";
+                txtPages.ForeColor = SystemColors.WindowText;
+            }
+        }
+
+        private void BtUpload_MouseEnter(object sender, EventArgs e)
+        {
+            Cursor = Cursors.Hand;
+        }
+
+        private void BtUpload_MouseLeave(object sender, EventArgs e)
+        {
+            Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Asks the print service for the printer record of deviceID.
+        /// </summary>
+        private async Task<HttpResponseMessage> getPrinter(string serverPath, string deviceID)
+        {
+            using (MultipartFormDataContent formData = new MultipartFormDataContent())
+            {
+                formData.Add(new StringContent(deviceID), "deviceID");
+                return await new HttpClient().PostAsync(serverPath, formData);
+            }
+        }
+
+        /// <summary>
+        /// JavaScriptSerializer gives JSON objects as Dictionary&lt;string, object&gt;.
+        /// </summary>
+        private bool DoesPropertyExist(dynamic settings, string name)
+        {
+            return ((IDictionary<string, object>)settings).ContainsKey(name);
+        }
+
+        private bool ContainsOnlyNumbers(string text)
+        {
+            return text.All(char.IsDigit);
         }
     }
 }
