@@ -165,8 +165,9 @@ namespace solviBex
                                 fs.Write(httpsInfo, 0, httpsInfo.Length);
 
                                 // The device ID saved is the one on the chosen printer record, not
-                                // the text typed into the box.
-                                dynamic deviceInfo = printersArr[cbDeviceLocation.SelectedIndex];
+                                // the text typed into the box. printersArr does not hold the
+                                // "Select" placeholder that may head the names list.
+                                dynamic deviceInfo = printersArr[cbDeviceLocation.SelectedIndex - (cbDeviceLocation.Items[0].Equals("Select") ? 1 : 0)];
                                 string deviceID = deviceInfo["deviceID"].ToString();
                                 Byte[] deviceIDName = new UTF8Encoding(true).GetBytes("deviceID=" + deviceID + Environment.NewLine);
                                 fs.Write(deviceIDName, 0, deviceIDName.Length);
@@ -274,9 +275,9 @@ namespace solviBex
 
         /// <summary>
         /// JavaScriptSerializer turns JSON objects into Dictionary&lt;string, object&gt; and arrays
-        /// into object[]. That is why the printer entries are indexed by key and printersArrBackup
-        /// can be cast to Array in the key handler. printersArrBackup keeps the full list while
-        /// printersArr is replaced by filtered copies.
+        /// into object[] (Mono's into ArrayList). That is why the printer entries are indexed by key
+        /// and printersArrBackup is counted as an ICollection in the key handler.
+        /// printersArrBackup keeps the full list while printersArr is replaced by filtered copies.
         /// </summary>
         private void setCbLocation(string deviceID)
         {
@@ -566,7 +567,7 @@ namespace solviBex
                     // Matches are packed at the front of an array the size of the full list, and
                     // the unused tail stays null. Typing "lab" against three printers where only
                     // "Lab Printer @ Main" matches gives printersArr {that printer, null, null}.
-                    printersArr = new object[((Array)printersArrBackup).Length];
+                    printersArr = new object[((System.Collections.ICollection)printersArrBackup).Count];
 
                     foreach (var printer in printersArrBackup)
                     {
