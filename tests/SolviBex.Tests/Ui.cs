@@ -73,14 +73,25 @@ namespace SolviBex.Tests
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 Task task = body();
-                // A test that ends inside a dialog's modal loop closes the dialogs to get out.
-                task.ContinueWith(t => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close()), TaskScheduler.FromCurrentSynchronizationContext());
-                while (!task.IsCompleted)
+                // A test that ends, or hangs, inside a dialog's modal loop closes the dialogs to
+                // get out.
+                Action closeAll = () => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+                task.ContinueWith(t => closeAll(), TaskScheduler.FromCurrentSynchronizationContext());
+                bool timedOut = false;
+                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+                watchdog.Tick += (sender, e) =>
+                {
+                    timedOut = true;
+                    closeAll();
+                };
+                watchdog.Start();
+                while (!task.IsCompleted && !timedOut)
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
-                error = task.Exception?.InnerException;
+                watchdog.Dispose();
+                error = timedOut ? new TimeoutException("The dialogs did not finish.") : task.Exception?.InnerException;
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     form.Dispose();
