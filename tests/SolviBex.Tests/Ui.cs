@@ -56,8 +56,10 @@ namespace SolviBex.Tests
             {
                 dir = Path.GetDirectoryName(dir);
             }
-            Process process = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "print_service.py")) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process process = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "print_service.py")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             process.StandardOutput.ReadLine();
+            // Its log of requests is read and dropped, so that it never waits on a full pipe.
+            process.BeginErrorReadLine();
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
             return process;
         }
