@@ -13,7 +13,9 @@ done
 if [ ! -f "$here/tls/printservice.crt" ]; then
   mkdir -p "$here/tls"
   san=$(for h in $hosts; do printf 'DNS:%s.printservice.example,' "$h"; done)
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=printservice.example" \
+  # Mono finds the issuer of a certificate by its name, so each certificate made gets a name of
+  # its own: one made for an earlier checkout may still be in Mono's store.
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/O=print-service stand-in $(date +%s%N)/CN=printservice.example" \
     -addext "subjectAltName=${san%,}" \
     -keyout "$here/tls/printservice.key" -out "$here/tls/printservice.crt" 2>/dev/null
 fi

@@ -77,14 +77,16 @@ namespace SolviBex.Tests
                 Task task = body();
                 // A test that ends, or hangs, inside a dialog's modal loop closes the dialogs to
                 // get out.
-                Action closeAll = () => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
-                task.ContinueWith(t => closeAll(), TaskScheduler.FromCurrentSynchronizationContext());
                 bool timedOut = false;
-                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer { Interval = 60000 };
+                Stopwatch clock = Stopwatch.StartNew();
+                System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer { Interval = 200 };
                 watchdog.Tick += (sender, e) =>
                 {
-                    timedOut = true;
-                    closeAll();
+                    timedOut = !task.IsCompleted && clock.Elapsed.TotalSeconds > 60;
+                    if (task.IsCompleted || timedOut)
+                    {
+                        Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
+                    }
                 };
                 watchdog.Start();
                 while (!task.IsCompleted && !timedOut)
