@@ -8,6 +8,7 @@ using Xunit;
 
 namespace SolviBex.Tests
 {
+    [Collection("Dialogs")]
     public class SettingsDialogTests
     {
         static string[] Names(ComboBox box)

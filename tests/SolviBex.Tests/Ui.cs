@@ -16,14 +16,48 @@ using Xunit;
 namespace SolviBex.Tests
 {
     /// <summary>
+    /// Starts the print-service stand-in for the tests, unless one already listens, and stops it
+    /// after them.
+    /// </summary>
+    public sealed class PrintService : IDisposable
+    {
+        readonly Process process;
+
+        public PrintService()
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", 443)) { return; }
+            }
+            catch (SocketException) { }
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "print_service.py")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            process = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "print_service.py")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            process.StandardOutput.ReadLine();
+            // Its log of requests is read and dropped, so that it never waits on a full pipe.
+            process.BeginErrorReadLine();
+        }
+
+        public void Dispose()
+        {
+            process?.Kill();
+        }
+    }
+
+    [CollectionDefinition("Dialogs")]
+    public class Dialogs : ICollectionFixture<PrintService>
+    {
+    }
+
+    /// <summary>
     /// Runs the dialogs as the program does: on an STA thread whose messages are pumped, in a
-    /// fresh working directory (where the program's settings.cfg and log lie under Mono), against
-    /// the print-service stand-in, which it starts unless one already listens.
+    /// fresh working directory, where the program's settings.cfg and log lie under Mono.
     /// </summary>
     static class Ui
     {
-        static readonly Process service = StartService();
-
         // Mono posts every WindowsFormsSynchronizationContext's work to the thread that made the
         // first one, so all the tests run on one thread.
         static readonly BlockingCollection<Action> work = StartUiThread();
@@ -44,29 +78,8 @@ namespace SolviBex.Tests
             return queue;
         }
 
-        static Process StartService()
-        {
-            try
-            {
-                using (new TcpClient("127.0.0.1", 443)) { return null; }
-            }
-            catch (SocketException) { }
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "print_service.py")))
-            {
-                dir = Path.GetDirectoryName(dir);
-            }
-            Process process = Process.Start(new ProcessStartInfo("python3", Path.Combine(dir, "stubs", "print_service.py")) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            process.StandardOutput.ReadLine();
-            // Its log of requests is read and dropped, so that it never waits on a full pipe.
-            process.BeginErrorReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => process.Kill();
-            return process;
-        }
-
         public static void Run(string settings, Func<Task> body)
         {
-            GC.KeepAlive(service);
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             File.WriteAllText(@"C:\SolviBex\PrintDriver\settings.cfg", settings);
             Exception error = null;

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace SolviBex.Tests
 {
+    [Collection("Dialogs")]
     public class UploadFileDialogTests
     {
         const string errorCaption = "SolviBex Driver - Error";
