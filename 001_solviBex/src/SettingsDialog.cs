@@ -30,7 +30,8 @@ namespace solviBex
         private double longitute = 0, latitute = 0;
         private string resultPrinters, integration, defaultPrinter, note;
 
-        private List<KeyValuePair<string, string>> endPoints = new List<KeyValuePair<string, string>>();
+        // A BindingList, so that the end point combo bound to it shows entries added later.
+        private System.ComponentModel.BindingList<KeyValuePair<string, string>> endPoints = new System.ComponentModel.BindingList<KeyValuePair<string, string>>();
         private string deviceIDGlobal = "";
         private string initialAddress = "", initialPort = "";
         private bool initialUseHttps = true;

@@ -34,6 +34,17 @@ namespace SolviBex.Tests
         }
 
         [Fact]
+        public void ASavedServerThatIsNotBuiltInIsTheOneTested()
+        {
+            Ui.Run(Ui.Settings("RL-MAIN-02").Replace(".example", ".example:443"), async () =>
+            {
+                SettingsDialog settings = await SettingsDialog.SettingsDialogAsync(null);
+                Assert.Equal("region1.printservice.example:443", Ui.Field<ComboBox>(settings, "cbEndPoint").SelectedValue);
+                Assert.Equal(3, settings.cbDeviceLocation.Items.Count);
+            });
+        }
+
+        [Fact]
         public void AnUnknownDeviceListsNothing()
         {
             Ui.Run(Ui.Settings("ZZ-UNKNOWN"), async () =>
