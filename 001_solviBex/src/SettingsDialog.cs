@@ -172,6 +172,9 @@ namespace solviBex
                                 string deviceID = deviceInfo["deviceID"].ToString();
                                 Byte[] deviceIDName = new UTF8Encoding(true).GetBytes("deviceID=" + deviceID + Environment.NewLine);
                                 fs.Write(deviceIDName, 0, deviceIDName.Length);
+                                // The integration and defaultPrinter entries read from the file are kept.
+                                Byte[] keptInfo = new UTF8Encoding(true).GetBytes((integration != null ? "integration=" + integration + Environment.NewLine : "") + (defaultPrinter != null ? "defaultPrinter=" + defaultPrinter + Environment.NewLine : ""));
+                                fs.Write(keptInfo, 0, keptInfo.Length);
                             }
 
                             DialogResult = DialogResult.OK;
