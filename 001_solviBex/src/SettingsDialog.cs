@@ -295,14 +295,14 @@ namespace solviBex
                 printersArrBackup = printers;
 
                 int i = 0;
+                deviceIDIndex = 0;
                 foreach (var printer in printers)
                 {
                     // This display format is rebuilt in isValidFields, DropDownClosed and KeyUp,
                     // so all four must stay identical.
                     printersName.Add(printer["printerName"].ToString() + " @ " + printer["siteName"]);
 
-                    // deviceIDIndex is static and is not reset here. When no printer matches, the
-                    // index left by an earlier match (or 0) is selected. When several match, the
+                    // When no printer matches, the first one is selected. When several match, the
                     // last one wins.
                     if (printer["deviceID"].ToString().Equals(deviceID))
                     {
@@ -366,6 +366,7 @@ namespace solviBex
 
                 if (printersName.Count > 0)
                 {
+                    cbDeviceLocation.Items.Clear();
                     cbDeviceLocation.Items.AddRange(printersName.ToArray());
                     cbDeviceLocation.SelectedIndex = 0;
                 }
