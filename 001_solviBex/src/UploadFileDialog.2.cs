@@ -312,7 +312,11 @@ namespace solviBex
                                 // lookup. A DPI that is not in the table gets no branch, and the
                                 // controls keep their designer positions. The rows are then likely
                                 // to overlap or leave gaps.
-                                int symbol_width = Convert.ToInt32(this.CreateGraphics().DpiX);
+                                int symbol_width;
+                                using (Graphics graphics = this.CreateGraphics())
+                                {
+                                    symbol_width = Convert.ToInt32(graphics.DpiX);
+                                }
                                 // With all four flags off, the header and divider are hidden here.
                                 // The block further down makes the same decision again.
                                 if (showColorOption == false &&
@@ -986,15 +990,15 @@ namespace solviBex
                                     }
                                     else if (symbol_width == 432)
                                     {
-                                        lColor.Location = new System.Drawing.Point(644, 1818);
-                                        cbColor.Location = new System.Drawing.Point(954, 1810);
+                                        lCopies.Location = new System.Drawing.Point(644, 1818);
+                                        txtCopies.Location = new System.Drawing.Point(954, 1810);
                                         lDuplex.Location = new System.Drawing.Point(644, 1922);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 1926);
                                     }
                                     else if (symbol_width == 480)
                                     {
-                                        lColor.Location = new System.Drawing.Point(716, 2020);
-                                        cbColor.Location = new System.Drawing.Point(1060, 2011);
+                                        lCopies.Location = new System.Drawing.Point(716, 2020);
+                                        txtCopies.Location = new System.Drawing.Point(1060, 2011);
                                         lDuplex.Location = new System.Drawing.Point(716, 2136);
                                         cbxDuplex.Location = new System.Drawing.Point(1056, 2140);
                                     }
