@@ -312,10 +312,10 @@ namespace solviBex
                                 // lookup. A DPI that is not in the table gets no branch, and the
                                 // controls keep their designer positions. The rows are then likely
                                 // to overlap or leave gaps.
-                                int symbol_width;
+                                int dpiX;
                                 using (Graphics graphics = this.CreateGraphics())
                                 {
-                                    symbol_width = Convert.ToInt32(graphics.DpiX);
+                                    dpiX = Convert.ToInt32(graphics.DpiX);
                                 }
                                 // With all four flags off, the header and divider are hidden here.
                                 // The block further down makes the same decision again.
@@ -337,67 +337,67 @@ namespace solviBex
                                 // factor is 1.5, so 143 and 404 become 215 and 606.
                                 if (showColorOption == true && showCopiesOption == false && showPageRangeOption == false && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lColor.Location = new System.Drawing.Point(179, 505);
                                         cbColor.Location = new System.Drawing.Point(265, 503);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lColor.Location = new System.Drawing.Point(143, 404);
                                         cbColor.Location = new System.Drawing.Point(212, 402);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lColor.Location = new System.Drawing.Point(158, 446);
                                         cbColor.Location = new System.Drawing.Point(234, 444);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lColor.Location = new System.Drawing.Point(215, 606);
                                         cbColor.Location = new System.Drawing.Point(318, 604);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lColor.Location = new System.Drawing.Point(251, 707);
                                         cbColor.Location = new System.Drawing.Point(371, 704);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lColor.Location = new System.Drawing.Point(286, 808);
                                         cbColor.Location = new System.Drawing.Point(424, 805);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lColor.Location = new System.Drawing.Point(322, 909);
                                         cbColor.Location = new System.Drawing.Point(477, 905);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lColor.Location = new System.Drawing.Point(358, 1010);
                                         cbColor.Location = new System.Drawing.Point(530, 1006);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lColor.Location = new System.Drawing.Point(430, 1212);
                                         cbColor.Location = new System.Drawing.Point(636, 1207);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lColor.Location = new System.Drawing.Point(501, 1414);
                                         cbColor.Location = new System.Drawing.Point(742, 1408);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lColor.Location = new System.Drawing.Point(573, 1616);
                                         cbColor.Location = new System.Drawing.Point(848, 1610);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lColor.Location = new System.Drawing.Point(644, 1818);
                                         cbColor.Location = new System.Drawing.Point(954, 1810);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lColor.Location = new System.Drawing.Point(716, 2020);
                                         cbColor.Location = new System.Drawing.Point(1060, 2011);
@@ -409,67 +409,67 @@ namespace solviBex
                                 // higher than its label on that row.
                                 if (showColorOption == false && showCopiesOption == true && showPageRangeOption == false && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -480,67 +480,67 @@ namespace solviBex
                                 // which pair is moved changes.
                                 if (showColorOption == false && showCopiesOption == false && showPageRangeOption == true && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lPages.Location = new System.Drawing.Point(179, 505);
                                         txtPages.Location = new System.Drawing.Point(265, 503);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lPages.Location = new System.Drawing.Point(143, 404);
                                         txtPages.Location = new System.Drawing.Point(212, 402);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lPages.Location = new System.Drawing.Point(158, 446);
                                         txtPages.Location = new System.Drawing.Point(234, 444);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lPages.Location = new System.Drawing.Point(215, 606);
                                         txtPages.Location = new System.Drawing.Point(318, 604);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lPages.Location = new System.Drawing.Point(251, 707);
                                         txtPages.Location = new System.Drawing.Point(371, 704);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lPages.Location = new System.Drawing.Point(286, 808);
                                         txtPages.Location = new System.Drawing.Point(424, 805);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lPages.Location = new System.Drawing.Point(322, 909);
                                         txtPages.Location = new System.Drawing.Point(477, 905);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lPages.Location = new System.Drawing.Point(358, 1010);
                                         txtPages.Location = new System.Drawing.Point(530, 1006);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lPages.Location = new System.Drawing.Point(430, 1212);
                                         txtPages.Location = new System.Drawing.Point(636, 1207);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lPages.Location = new System.Drawing.Point(501, 1414);
                                         txtPages.Location = new System.Drawing.Point(742, 1408);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lPages.Location = new System.Drawing.Point(573, 1616);
                                         txtPages.Location = new System.Drawing.Point(848, 1610);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lPages.Location = new System.Drawing.Point(644, 1818);
                                         txtPages.Location = new System.Drawing.Point(954, 1810);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lPages.Location = new System.Drawing.Point(716, 2020);
                                         txtPages.Location = new System.Drawing.Point(1060, 2011);
@@ -549,67 +549,67 @@ namespace solviBex
 
                                 if (showColorOption == false && showCopiesOption == false && showPageRangeOption == false && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(179, 505);
                                         cbxDuplex.Location = new System.Drawing.Point(265, 503);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(143, 404);
                                         cbxDuplex.Location = new System.Drawing.Point(212, 402);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(158, 446);
                                         cbxDuplex.Location = new System.Drawing.Point(234, 444);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(215, 606);
                                         cbxDuplex.Location = new System.Drawing.Point(318, 604);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(251, 707);
                                         cbxDuplex.Location = new System.Drawing.Point(371, 704);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(286, 808);
                                         cbxDuplex.Location = new System.Drawing.Point(424, 805);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(322, 909);
                                         cbxDuplex.Location = new System.Drawing.Point(477, 905);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(358, 1010);
                                         cbxDuplex.Location = new System.Drawing.Point(530, 1006);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(430, 1212);
                                         cbxDuplex.Location = new System.Drawing.Point(636, 1207);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(501, 1414);
                                         cbxDuplex.Location = new System.Drawing.Point(742, 1408);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(573, 1616);
                                         cbxDuplex.Location = new System.Drawing.Point(848, 1610);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(644, 1818);
                                         cbxDuplex.Location = new System.Drawing.Point(954, 1810);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lDuplex.Location = new System.Drawing.Point(716, 2020);
                                         cbxDuplex.Location = new System.Drawing.Point(1060, 2011);
@@ -622,91 +622,91 @@ namespace solviBex
                                 // fixed order takes the upper row.
                                 if (showColorOption == true && showCopiesOption == false && showPageRangeOption == true && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lColor.Location = new System.Drawing.Point(179, 505);
                                         cbColor.Location = new System.Drawing.Point(265, 503);
                                         lPages.Location = new System.Drawing.Point(179, 534);
                                         txtPages.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lColor.Location = new System.Drawing.Point(143, 404);
                                         cbColor.Location = new System.Drawing.Point(212, 402);
                                         lPages.Location = new System.Drawing.Point(143, 427);
                                         txtPages.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lColor.Location = new System.Drawing.Point(158, 446);
                                         cbColor.Location = new System.Drawing.Point(234, 444);
                                         lPages.Location = new System.Drawing.Point(158, 472);
                                         txtPages.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lColor.Location = new System.Drawing.Point(215, 606);
                                         cbColor.Location = new System.Drawing.Point(318, 604);
                                         lPages.Location = new System.Drawing.Point(215, 641);
                                         txtPages.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lColor.Location = new System.Drawing.Point(251, 707);
                                         cbColor.Location = new System.Drawing.Point(371, 704);
                                         lPages.Location = new System.Drawing.Point(251, 748);
                                         txtPages.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lColor.Location = new System.Drawing.Point(286, 808);
                                         cbColor.Location = new System.Drawing.Point(424, 805);
                                         lPages.Location = new System.Drawing.Point(286, 854);
                                         txtPages.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lColor.Location = new System.Drawing.Point(322, 909);
                                         cbColor.Location = new System.Drawing.Point(477, 905);
                                         lPages.Location = new System.Drawing.Point(322, 961);
                                         txtPages.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lColor.Location = new System.Drawing.Point(358, 1010);
                                         cbColor.Location = new System.Drawing.Point(530, 1006);
                                         lPages.Location = new System.Drawing.Point(358, 1068);
                                         txtPages.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lColor.Location = new System.Drawing.Point(430, 1212);
                                         cbColor.Location = new System.Drawing.Point(636, 1207);
                                         lPages.Location = new System.Drawing.Point(430, 1282);
                                         txtPages.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lColor.Location = new System.Drawing.Point(501, 1414);
                                         cbColor.Location = new System.Drawing.Point(742, 1408);
                                         lPages.Location = new System.Drawing.Point(501, 1495);
                                         txtPages.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lColor.Location = new System.Drawing.Point(573, 1616);
                                         cbColor.Location = new System.Drawing.Point(848, 1610);
                                         lPages.Location = new System.Drawing.Point(573, 1709);
                                         txtPages.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lColor.Location = new System.Drawing.Point(644, 1818);
                                         cbColor.Location = new System.Drawing.Point(954, 1810);
                                         lPages.Location = new System.Drawing.Point(644, 1922);
                                         txtPages.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lColor.Location = new System.Drawing.Point(716, 2020);
                                         cbColor.Location = new System.Drawing.Point(1060, 2011);
@@ -719,91 +719,91 @@ namespace solviBex
                                 // because colour comes before duplex in the fixed order.
                                 if (showColorOption == true && showCopiesOption == false && showPageRangeOption == false && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lColor.Location = new System.Drawing.Point(179, 505);
                                         cbColor.Location = new System.Drawing.Point(265, 503);
                                         lDuplex.Location = new System.Drawing.Point(179, 534);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lColor.Location = new System.Drawing.Point(143, 404);
                                         cbColor.Location = new System.Drawing.Point(212, 402);
                                         lDuplex.Location = new System.Drawing.Point(143, 427);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lColor.Location = new System.Drawing.Point(158, 446);
                                         cbColor.Location = new System.Drawing.Point(234, 444);
                                         lDuplex.Location = new System.Drawing.Point(158, 472);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lColor.Location = new System.Drawing.Point(215, 606);
                                         cbColor.Location = new System.Drawing.Point(318, 604);
                                         lDuplex.Location = new System.Drawing.Point(215, 641);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lColor.Location = new System.Drawing.Point(251, 707);
                                         cbColor.Location = new System.Drawing.Point(371, 704);
                                         lDuplex.Location = new System.Drawing.Point(251, 748);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lColor.Location = new System.Drawing.Point(286, 808);
                                         cbColor.Location = new System.Drawing.Point(424, 805);
                                         lDuplex.Location = new System.Drawing.Point(286, 854);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lColor.Location = new System.Drawing.Point(322, 909);
                                         cbColor.Location = new System.Drawing.Point(477, 905);
                                         lDuplex.Location = new System.Drawing.Point(322, 961);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lColor.Location = new System.Drawing.Point(358, 1010);
                                         cbColor.Location = new System.Drawing.Point(530, 1006);
                                         lDuplex.Location = new System.Drawing.Point(358, 1068);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lColor.Location = new System.Drawing.Point(430, 1212);
                                         cbColor.Location = new System.Drawing.Point(636, 1207);
                                         lDuplex.Location = new System.Drawing.Point(430, 1282);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lColor.Location = new System.Drawing.Point(501, 1414);
                                         cbColor.Location = new System.Drawing.Point(742, 1408);
                                         lDuplex.Location = new System.Drawing.Point(501, 1495);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lColor.Location = new System.Drawing.Point(573, 1616);
                                         cbColor.Location = new System.Drawing.Point(848, 1610);
                                         lDuplex.Location = new System.Drawing.Point(573, 1709);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lColor.Location = new System.Drawing.Point(644, 1818);
                                         cbColor.Location = new System.Drawing.Point(954, 1810);
                                         lDuplex.Location = new System.Drawing.Point(644, 1922);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lColor.Location = new System.Drawing.Point(716, 2020);
                                         cbColor.Location = new System.Drawing.Point(1060, 2011);
@@ -816,91 +816,91 @@ namespace solviBex
                                 // range moves up into the second row.
                                 if (showColorOption == false && showCopiesOption == true && showPageRangeOption == true && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
                                         lPages.Location = new System.Drawing.Point(179, 534);
                                         txtPages.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
                                         lPages.Location = new System.Drawing.Point(143, 427);
                                         txtPages.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
                                         lPages.Location = new System.Drawing.Point(158, 472);
                                         txtPages.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
                                         lPages.Location = new System.Drawing.Point(215, 641);
                                         txtPages.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
                                         lPages.Location = new System.Drawing.Point(251, 748);
                                         txtPages.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
                                         lPages.Location = new System.Drawing.Point(286, 854);
                                         txtPages.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
                                         lPages.Location = new System.Drawing.Point(322, 961);
                                         txtPages.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
                                         lPages.Location = new System.Drawing.Point(358, 1068);
                                         txtPages.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
                                         lPages.Location = new System.Drawing.Point(430, 1282);
                                         txtPages.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
                                         lPages.Location = new System.Drawing.Point(501, 1495);
                                         txtPages.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
                                         lPages.Location = new System.Drawing.Point(573, 1709);
                                         txtPages.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
                                         lPages.Location = new System.Drawing.Point(644, 1922);
                                         txtPages.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -911,91 +911,91 @@ namespace solviBex
 
                                 if (showColorOption == false && showCopiesOption == true && showPageRangeOption == false && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
                                         lDuplex.Location = new System.Drawing.Point(179, 534);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
                                         lDuplex.Location = new System.Drawing.Point(143, 427);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
                                         lDuplex.Location = new System.Drawing.Point(158, 472);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
                                         lDuplex.Location = new System.Drawing.Point(215, 641);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
                                         lDuplex.Location = new System.Drawing.Point(251, 748);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
                                         lDuplex.Location = new System.Drawing.Point(286, 854);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
                                         lDuplex.Location = new System.Drawing.Point(322, 961);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
                                         lDuplex.Location = new System.Drawing.Point(358, 1068);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
                                         lDuplex.Location = new System.Drawing.Point(430, 1282);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
                                         lDuplex.Location = new System.Drawing.Point(501, 1495);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
                                         lDuplex.Location = new System.Drawing.Point(573, 1709);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
                                         lDuplex.Location = new System.Drawing.Point(644, 1922);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -1008,91 +1008,91 @@ namespace solviBex
                                 // the first control when it appears alone.
                                 if (showColorOption == true && showCopiesOption == true && showPageRangeOption == false && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
                                         lColor.Location = new System.Drawing.Point(179, 534);
                                         cbColor.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
                                         lColor.Location = new System.Drawing.Point(143, 427);
                                         cbColor.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
                                         lColor.Location = new System.Drawing.Point(158, 472);
                                         cbColor.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
                                         lColor.Location = new System.Drawing.Point(215, 641);
                                         cbColor.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
                                         lColor.Location = new System.Drawing.Point(251, 748);
                                         cbColor.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
                                         lColor.Location = new System.Drawing.Point(286, 854);
                                         cbColor.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
                                         lColor.Location = new System.Drawing.Point(322, 961);
                                         cbColor.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
                                         lColor.Location = new System.Drawing.Point(358, 1068);
                                         cbColor.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
                                         lColor.Location = new System.Drawing.Point(430, 1282);
                                         cbColor.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
                                         lColor.Location = new System.Drawing.Point(501, 1495);
                                         cbColor.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
                                         lColor.Location = new System.Drawing.Point(573, 1709);
                                         cbColor.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
                                         lColor.Location = new System.Drawing.Point(644, 1922);
                                         cbColor.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -1105,91 +1105,91 @@ namespace solviBex
                                 // duplex below it.
                                 if (showColorOption == false && showCopiesOption == false && showPageRangeOption == true && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lPages.Location = new System.Drawing.Point(179, 505);
                                         txtPages.Location = new System.Drawing.Point(265, 503);
                                         lDuplex.Location = new System.Drawing.Point(179, 534);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 535);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lPages.Location = new System.Drawing.Point(143, 404);
                                         txtPages.Location = new System.Drawing.Point(212, 402);
                                         lDuplex.Location = new System.Drawing.Point(143, 427);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 428);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lPages.Location = new System.Drawing.Point(158, 446);
                                         txtPages.Location = new System.Drawing.Point(234, 444);
                                         lDuplex.Location = new System.Drawing.Point(158, 472);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 473);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lPages.Location = new System.Drawing.Point(215, 606);
                                         txtPages.Location = new System.Drawing.Point(318, 604);
                                         lDuplex.Location = new System.Drawing.Point(215, 641);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 642);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lPages.Location = new System.Drawing.Point(251, 707);
                                         txtPages.Location = new System.Drawing.Point(371, 704);
                                         lDuplex.Location = new System.Drawing.Point(251, 748);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 749);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lPages.Location = new System.Drawing.Point(286, 808);
                                         txtPages.Location = new System.Drawing.Point(424, 805);
                                         lDuplex.Location = new System.Drawing.Point(286, 854);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 856);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lPages.Location = new System.Drawing.Point(322, 909);
                                         txtPages.Location = new System.Drawing.Point(477, 905);
                                         lDuplex.Location = new System.Drawing.Point(322, 961);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 963);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lPages.Location = new System.Drawing.Point(358, 1010);
                                         txtPages.Location = new System.Drawing.Point(530, 1006);
                                         lDuplex.Location = new System.Drawing.Point(358, 1068);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1070);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lPages.Location = new System.Drawing.Point(430, 1212);
                                         txtPages.Location = new System.Drawing.Point(636, 1207);
                                         lDuplex.Location = new System.Drawing.Point(430, 1282);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1284);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lPages.Location = new System.Drawing.Point(501, 1414);
                                         txtPages.Location = new System.Drawing.Point(742, 1408);
                                         lDuplex.Location = new System.Drawing.Point(501, 1495);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1498);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lPages.Location = new System.Drawing.Point(573, 1616);
                                         txtPages.Location = new System.Drawing.Point(848, 1610);
                                         lDuplex.Location = new System.Drawing.Point(573, 1709);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1712);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lPages.Location = new System.Drawing.Point(644, 1818);
                                         txtPages.Location = new System.Drawing.Point(954, 1810);
                                         lDuplex.Location = new System.Drawing.Point(644, 1922);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 1926);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lPages.Location = new System.Drawing.Point(716, 2020);
                                         txtPages.Location = new System.Drawing.Point(1060, 2011);
@@ -1203,7 +1203,7 @@ namespace solviBex
                                 // 1.25 times those values.
                                 if (showColorOption == true && showCopiesOption == true && showPageRangeOption == false && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
@@ -1212,7 +1212,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(179, 565);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 569);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
@@ -1221,7 +1221,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(143, 452);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 455);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
@@ -1230,7 +1230,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(158, 499);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 503);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
@@ -1239,7 +1239,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(215, 678);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 683);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
@@ -1248,7 +1248,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(251, 791);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 797);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
@@ -1257,7 +1257,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(286, 904);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 910);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
@@ -1266,7 +1266,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(322, 1017);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 1024);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
@@ -1275,7 +1275,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(358, 1130);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1138);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
@@ -1284,7 +1284,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(430, 1356);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1366);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
@@ -1293,7 +1293,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(501, 1582);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1593);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
@@ -1302,7 +1302,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(573, 1808);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1821);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
@@ -1311,7 +1311,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(644, 2034);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 2048);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -1327,7 +1327,7 @@ namespace solviBex
                                 // shown.
                                 if (showColorOption == true && showCopiesOption == false && showPageRangeOption == true && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lColor.Location = new System.Drawing.Point(179, 505);
                                         cbColor.Location = new System.Drawing.Point(265, 503);
@@ -1336,7 +1336,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(179, 565);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 569);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lColor.Location = new System.Drawing.Point(143, 404);
                                         cbColor.Location = new System.Drawing.Point(212, 402);
@@ -1345,7 +1345,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(143, 452);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 455);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lColor.Location = new System.Drawing.Point(158, 446);
                                         cbColor.Location = new System.Drawing.Point(234, 444);
@@ -1354,7 +1354,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(158, 499);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 503);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lColor.Location = new System.Drawing.Point(215, 606);
                                         cbColor.Location = new System.Drawing.Point(318, 604);
@@ -1363,7 +1363,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(215, 678);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 683);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lColor.Location = new System.Drawing.Point(251, 707);
                                         cbColor.Location = new System.Drawing.Point(371, 704);
@@ -1372,7 +1372,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(251, 791);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 797);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lColor.Location = new System.Drawing.Point(286, 808);
                                         cbColor.Location = new System.Drawing.Point(424, 805);
@@ -1381,7 +1381,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(286, 904);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 910);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lColor.Location = new System.Drawing.Point(322, 909);
                                         cbColor.Location = new System.Drawing.Point(477, 905);
@@ -1390,7 +1390,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(322, 1017);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 1024);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lColor.Location = new System.Drawing.Point(358, 1010);
                                         cbColor.Location = new System.Drawing.Point(530, 1006);
@@ -1399,7 +1399,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(358, 1130);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1138);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lColor.Location = new System.Drawing.Point(430, 1212);
                                         cbColor.Location = new System.Drawing.Point(636, 1207);
@@ -1408,7 +1408,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(430, 1356);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1366);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lColor.Location = new System.Drawing.Point(501, 1414);
                                         cbColor.Location = new System.Drawing.Point(742, 1408);
@@ -1417,7 +1417,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(501, 1582);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1593);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lColor.Location = new System.Drawing.Point(573, 1616);
                                         cbColor.Location = new System.Drawing.Point(848, 1610);
@@ -1426,7 +1426,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(573, 1808);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1821);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lColor.Location = new System.Drawing.Point(644, 1818);
                                         cbColor.Location = new System.Drawing.Point(954, 1810);
@@ -1435,7 +1435,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(644, 2034);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 2048);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lColor.Location = new System.Drawing.Point(716, 2020);
                                         cbColor.Location = new System.Drawing.Point(1060, 2011);
@@ -1450,7 +1450,7 @@ namespace solviBex
                                 // range takes the third row.
                                 if (showColorOption == true && showCopiesOption == true && showPageRangeOption == true && showDuplexOption == false)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
@@ -1459,7 +1459,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(179, 565);
                                         txtPages.Location = new System.Drawing.Point(264, 569);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
@@ -1468,7 +1468,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(143, 452);
                                         txtPages.Location = new System.Drawing.Point(211, 455);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
@@ -1477,7 +1477,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(158, 499);
                                         txtPages.Location = new System.Drawing.Point(233, 503);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
@@ -1486,7 +1486,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(215, 678);
                                         txtPages.Location = new System.Drawing.Point(317, 683);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
@@ -1495,7 +1495,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(251, 791);
                                         txtPages.Location = new System.Drawing.Point(370, 797);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
@@ -1504,7 +1504,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(286, 904);
                                         txtPages.Location = new System.Drawing.Point(422, 910);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
@@ -1513,7 +1513,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(322, 1017);
                                         txtPages.Location = new System.Drawing.Point(475, 1024);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
@@ -1522,7 +1522,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(358, 1130);
                                         txtPages.Location = new System.Drawing.Point(528, 1138);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
@@ -1531,7 +1531,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(430, 1356);
                                         txtPages.Location = new System.Drawing.Point(634, 1366);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
@@ -1540,7 +1540,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(501, 1582);
                                         txtPages.Location = new System.Drawing.Point(739, 1593);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
@@ -1549,7 +1549,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(573, 1808);
                                         txtPages.Location = new System.Drawing.Point(845, 1821);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
@@ -1558,7 +1558,7 @@ namespace solviBex
                                         lPages.Location = new System.Drawing.Point(644, 2034);
                                         txtPages.Location = new System.Drawing.Point(950, 2048);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -1573,7 +1573,7 @@ namespace solviBex
                                 // range moves up to the second row.
                                 if (showColorOption == false && showCopiesOption == true && showPageRangeOption == true && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
@@ -1582,7 +1582,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(179, 565);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 569);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
@@ -1591,7 +1591,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(143, 452);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 455);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
@@ -1600,7 +1600,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(158, 499);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 503);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
@@ -1609,7 +1609,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(215, 678);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 683);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
@@ -1618,7 +1618,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(251, 791);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 797);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
@@ -1627,7 +1627,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(286, 904);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 910);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
@@ -1636,7 +1636,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(322, 1017);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 1024);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
@@ -1645,7 +1645,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(358, 1130);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1138);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
@@ -1654,7 +1654,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(430, 1356);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1366);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
@@ -1663,7 +1663,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(501, 1582);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1593);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
@@ -1672,7 +1672,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(573, 1808);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1821);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
@@ -1681,7 +1681,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(644, 2034);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 2048);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
@@ -1699,7 +1699,7 @@ namespace solviBex
                                 // times the 96 DPI values.
                                 if (showColorOption == true && showCopiesOption == true && showPageRangeOption == true && showDuplexOption == true)
                                 {
-                                    if (symbol_width == 120)
+                                    if (dpiX == 120)
                                     {
                                         lCopies.Location = new System.Drawing.Point(179, 505);
                                         txtCopies.Location = new System.Drawing.Point(265, 503);
@@ -1710,7 +1710,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(179, 597);
                                         cbxDuplex.Location = new System.Drawing.Point(264, 604);
                                     }
-                                    else if (symbol_width == 96)
+                                    else if (dpiX == 96)
                                     {
                                         lCopies.Location = new System.Drawing.Point(143, 404);
                                         txtCopies.Location = new System.Drawing.Point(212, 402);
@@ -1721,7 +1721,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(143, 478);
                                         cbxDuplex.Location = new System.Drawing.Point(211, 483);
                                     }
-                                    else if (symbol_width == 106)
+                                    else if (dpiX == 106)
                                     {
                                         lCopies.Location = new System.Drawing.Point(158, 446);
                                         txtCopies.Location = new System.Drawing.Point(234, 444);
@@ -1732,7 +1732,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(158, 527);
                                         cbxDuplex.Location = new System.Drawing.Point(233, 534);
                                     }
-                                    else if (symbol_width == 144)
+                                    else if (dpiX == 144)
                                     {
                                         lCopies.Location = new System.Drawing.Point(215, 606);
                                         txtCopies.Location = new System.Drawing.Point(318, 604);
@@ -1743,7 +1743,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(215, 716);
                                         cbxDuplex.Location = new System.Drawing.Point(317, 725);
                                     }
-                                    else if (symbol_width == 168)
+                                    else if (dpiX == 168)
                                     {
                                         lCopies.Location = new System.Drawing.Point(251, 707);
                                         txtCopies.Location = new System.Drawing.Point(371, 704);
@@ -1754,7 +1754,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(251, 836);
                                         cbxDuplex.Location = new System.Drawing.Point(370, 846);
                                     }
-                                    else if (symbol_width == 192)
+                                    else if (dpiX == 192)
                                     {
                                         lCopies.Location = new System.Drawing.Point(286, 808);
                                         txtCopies.Location = new System.Drawing.Point(424, 805);
@@ -1765,7 +1765,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(286, 955);
                                         cbxDuplex.Location = new System.Drawing.Point(422, 966);
                                     }
-                                    else if (symbol_width == 216)
+                                    else if (dpiX == 216)
                                     {
                                         lCopies.Location = new System.Drawing.Point(322, 909);
                                         txtCopies.Location = new System.Drawing.Point(477, 905);
@@ -1776,7 +1776,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(322, 1075);
                                         cbxDuplex.Location = new System.Drawing.Point(475, 1087);
                                     }
-                                    else if (symbol_width == 240)
+                                    else if (dpiX == 240)
                                     {
                                         lCopies.Location = new System.Drawing.Point(358, 1010);
                                         txtCopies.Location = new System.Drawing.Point(530, 1006);
@@ -1787,7 +1787,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(358, 1194);
                                         cbxDuplex.Location = new System.Drawing.Point(528, 1208);
                                     }
-                                    else if (symbol_width == 288)
+                                    else if (dpiX == 288)
                                     {
                                         lCopies.Location = new System.Drawing.Point(430, 1212);
                                         txtCopies.Location = new System.Drawing.Point(636, 1207);
@@ -1798,7 +1798,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(430, 1433);
                                         cbxDuplex.Location = new System.Drawing.Point(634, 1450);
                                     }
-                                    else if (symbol_width == 336)
+                                    else if (dpiX == 336)
                                     {
                                         lCopies.Location = new System.Drawing.Point(501, 1414);
                                         txtCopies.Location = new System.Drawing.Point(742, 1408);
@@ -1809,7 +1809,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(501, 1672);
                                         cbxDuplex.Location = new System.Drawing.Point(739, 1691);
                                     }
-                                    else if (symbol_width == 384)
+                                    else if (dpiX == 384)
                                     {
                                         lCopies.Location = new System.Drawing.Point(573, 1616);
                                         txtCopies.Location = new System.Drawing.Point(848, 1610);
@@ -1820,7 +1820,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(573, 1910);
                                         cbxDuplex.Location = new System.Drawing.Point(845, 1933);
                                     }
-                                    else if (symbol_width == 432)
+                                    else if (dpiX == 432)
                                     {
                                         lCopies.Location = new System.Drawing.Point(644, 1818);
                                         txtCopies.Location = new System.Drawing.Point(954, 1810);
@@ -1831,7 +1831,7 @@ namespace solviBex
                                         lDuplex.Location = new System.Drawing.Point(644, 2149);
                                         cbxDuplex.Location = new System.Drawing.Point(950, 2174);
                                     }
-                                    else if (symbol_width == 480)
+                                    else if (dpiX == 480)
                                     {
                                         lCopies.Location = new System.Drawing.Point(716, 2020);
                                         txtCopies.Location = new System.Drawing.Point(1060, 2011);
