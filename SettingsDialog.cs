@@ -27,7 +27,7 @@ namespace solviBex
         private UploadFileDialog uploadFileDialog;
 
         private string fileName = @"C:\SolviBex\PrintDriver\settings.cfg";
-        private double longitute = 0, latitute = 0;
+        private double longitude = 0, latitude = 0;
         private string resultPrinters, integration, defaultPrinter, note;
 
         // A BindingList, so that the end point combo bound to it shows entries added later.
@@ -158,8 +158,8 @@ namespace solviBex
                                 // ReadDataFromFile splits on '='. GetBytes writes no byte-order
                                 // mark despite the true flag. Port is always empty and usehttps
                                 // always true.
-                                Byte[] title = new UTF8Encoding(true).GetBytes("address=" + cbEndPoint.SelectedValue.ToString() + Environment.NewLine);
-                                fs.Write(title, 0, title.Length);
+                                Byte[] addressInfo = new UTF8Encoding(true).GetBytes("address=" + cbEndPoint.SelectedValue.ToString() + Environment.NewLine);
+                                fs.Write(addressInfo, 0, addressInfo.Length);
                                 Byte[] portInfo = new UTF8Encoding(true).GetBytes("port=" + Environment.NewLine);
                                 fs.Write(portInfo, 0, portInfo.Length);
                                 Byte[] httpsInfo = new UTF8Encoding(true).GetBytes("usehttps=" + "true" + Environment.NewLine);
@@ -170,8 +170,8 @@ namespace solviBex
                                 // "Select" placeholder that may head the names list.
                                 dynamic deviceInfo = printersArr[cbDeviceLocation.SelectedIndex - (cbDeviceLocation.Items[0].Equals("Select") ? 1 : 0)];
                                 string deviceID = deviceInfo["deviceID"].ToString();
-                                Byte[] deviceIDName = new UTF8Encoding(true).GetBytes("deviceID=" + deviceID + Environment.NewLine);
-                                fs.Write(deviceIDName, 0, deviceIDName.Length);
+                                Byte[] deviceIDInfo = new UTF8Encoding(true).GetBytes("deviceID=" + deviceID + Environment.NewLine);
+                                fs.Write(deviceIDInfo, 0, deviceIDInfo.Length);
                                 // The integration and defaultPrinter entries read from the file are kept.
                                 Byte[] keptInfo = new UTF8Encoding(true).GetBytes((integration != null ? "integration=" + integration + Environment.NewLine : "") + (defaultPrinter != null ? "defaultPrinter=" + defaultPrinter + Environment.NewLine : ""));
                                 fs.Write(keptInfo, 0, keptInfo.Length);
@@ -537,13 +537,13 @@ namespace solviBex
         /// </summary>
         private void cbDeviceLocation_KeyUp(object sender, KeyEventArgs e)
         {
-            string pressed = ((ComboBox)sender).Text.ToString();
+            string typedText = ((ComboBox)sender).Text.ToString();
 
             if (Char.IsWhiteSpace((char)e.KeyData)
                 || Char.IsLetter((char)e.KeyData)
                 || Char.IsLetterOrDigit((char)e.KeyData)
                 || Char.IsNumber((char)e.KeyData)
-                || pressed.Equals("")
+                || typedText.Equals("")
                 || e.KeyData == Keys.Back
                 || e.KeyData == Keys.Delete)
             {
@@ -552,7 +552,7 @@ namespace solviBex
                 List<string> printersName = new List<string>();
                 printersName.Add("Select");
 
-                if (pressed.Equals(""))
+                if (typedText.Equals(""))
                 {
                     printersArr = printersArrBackup;
                     foreach (var printer in printersArr)
@@ -578,7 +578,7 @@ namespace solviBex
                     {
                         // The filter is a case-insensitive substring test on the same "printerName
                         // @ siteName" text the list shows.
-                        if (((string)(printer["printerName"].ToString() + " @ " + printer["siteName"])).ToLower().Contains(pressed.ToLower()))
+                        if (((string)(printer["printerName"].ToString() + " @ " + printer["siteName"])).ToLower().Contains(typedText.ToLower()))
                         {
                             printersArr[i] = printer;
 
@@ -716,10 +716,10 @@ namespace solviBex
             {
                 if (line.Contains("address"))
                 {
-                    string[] adressArr = line.Split('=');
-                    if (adressArr.Length > 1)
+                    string[] addressArr = line.Split('=');
+                    if (addressArr.Length > 1)
                     {
-                        initialAddress = adressArr[1];
+                        initialAddress = addressArr[1];
                         // An address that none of the built-in entries has is added with the host
                         // as its display name, so a saved custom server can still be found by its
                         // text.
