@@ -1960,23 +1960,23 @@ namespace solviBex
                                         // they are.
                                         if (key != null)
                                         {
-                                            string k = "";
-                                            string regKey = "";
+                                            string valueName = "";
+                                            string registryUser = "";
                                             if (integration == "LIBDATA")
                                             {
-                                                k = "LastUser";
+                                                valueName = "LastUser";
                                             }
                                             else
                                             {
-                                                k = "username";
+                                                valueName = "username";
                                             }
                                             // GetValue returns null for a missing value, and "as
                                             // string" also gives null for a value that is not a
                                             // string, such as a DWORD. Both count as no user.
-                                            regKey = key.GetValue(k) as string;
-                                            if (regKey != null && regKey.Length > 0)
+                                            registryUser = key.GetValue(valueName) as string;
+                                            if (registryUser != null && registryUser.Length > 0)
                                             {
-                                                keyValue = regKey;
+                                                keyValue = registryUser;
                                                 // A user name made only of digits hides the passcode
                                                 // row. This hide is never undone later in this
                                                 // method. The check below only hides and never
@@ -1985,7 +1985,7 @@ namespace solviBex
                                                 // on. keyValue is set only for a non-empty registry
                                                 // value. An empty or missing value leaves keyValue
                                                 // as an earlier call left it.
-                                                if (ContainsOnlyNumbers(regKey))
+                                                if (ContainsOnlyNumbers(registryUser))
                                                 {
                                                     isContainOnlyNumbers = true;
 
