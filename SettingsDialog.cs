@@ -423,12 +423,12 @@ namespace solviBex
 
                 HttpResponseMessage response = null;
 
-                deviceIDGlobal = txtdeviceID.Text.ToString();
+                deviceIDGlobal = txtdeviceID.Text;
                 HttpContent deviceid = new StringContent(deviceIDGlobal);
                 if (String.IsNullOrEmpty(deviceIDGlobal))
                 {
-                    deviceIDGlobal = txtdeviceID.Text.ToString();
-                    deviceid = new StringContent(txtdeviceID.Text.ToString());
+                    deviceIDGlobal = txtdeviceID.Text;
+                    deviceid = new StringContent(txtdeviceID.Text);
                 }
                 else
                 {
@@ -537,7 +537,7 @@ namespace solviBex
         /// </summary>
         private void cbDeviceLocation_KeyUp(object sender, KeyEventArgs e)
         {
-            string typedText = ((ComboBox)sender).Text.ToString();
+            string typedText = ((ComboBox)sender).Text;
 
             if (Char.IsWhiteSpace((char)e.KeyData)
                 || Char.IsLetter((char)e.KeyData)

@@ -159,7 +159,7 @@ namespace solviBex
                     //Check if it is http/https
                     if (usehttps == true)
                     {// https
-                        serverPath = "https://" + address + "" + "/ralbevo/location/service/printerByID";
+                        serverPath = "https://" + address + "/ralbevo/location/service/printerByID";
                         // ServicePointManager.SecurityProtocol is a process-wide static. Setting
                         // it changes the TLS versions for every later HTTPS connection that goes
                         // through ServicePointManager in this process, not just this request.
@@ -167,7 +167,7 @@ namespace solviBex
                     }
                     else
                     {// http
-                        serverPath = "http://" + address + "" + "/ralbevo/location/service/printerByID";
+                        serverPath = "http://" + address + "/ralbevo/location/service/printerByID";
                         // The same process-wide setting is applied on the plain http branch as
                         // well.
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -185,7 +185,6 @@ namespace solviBex
                         return await getPrinter(serverPath, deviceID);
                     }).Result;
 
-                    string curTime = DateTime.Now.ToString("yyyy-MM-dd H:mm:ss");
                     // Any other status, including redirects, 404 and 500, takes the "Error
                     // connecting to the server" branch at the bottom. Only a 200 is parsed.
                     if (response.StatusCode == System.Net.HttpStatusCode.OK)
